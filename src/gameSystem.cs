@@ -11,7 +11,7 @@ public partial class gameSystem
     {
         // When set, no touch keys are registered for this call. That keeps input off the list
         // while a dialog, sub-selection or page slide is active.
-        bool flag = false;
+        bool no_key_flg = false;
         // Stays -1 for draw types that do not read a character. Only types 1, 2, 3, 10 and 11 fill
         // it.
         int chr_idx = -1;
@@ -19,14 +19,14 @@ public partial class gameSystem
         {
             if ((app.mnuFlg & 403710080) != 0)
             {
-                flag = true;
+                no_key_flg = true;
             }
         }
         else if (draw_type == 2 || draw_type == 1 || draw_type == 3 || draw_type == 11)
         {
             if ((app.mnuFlg & 8320) != 0)
             {
-                flag = true;
+                no_key_flg = true;
             }
             if (app.battle_flg)
             {
@@ -43,14 +43,14 @@ public partial class gameSystem
         {
             if (app.shop_sel_flg != 0)
             {
-                flag = true;
+                no_key_flg = true;
             }
         }
         else if (draw_type == 10)
         {
             if (app.selOpt > 0)
             {
-                flag = true;
+                no_key_flg = true;
             }
             chr_idx = (int)app.scr_hensu[269 + (int)app.show_chr];
         }
@@ -58,7 +58,7 @@ public partial class gameSystem
         {
             if (app.selSys != 0)
             {
-                flag = true;
+                no_key_flg = true;
             }
         }
         else if (draw_type == 17)
@@ -70,24 +70,24 @@ public partial class gameSystem
         {
             if (app.item_dust_flg == 2 || app.use_item_wait_cnt > 0 || ((app.mnuFlg & 268435456) != 0 && app.selOdr != 0))
             {
-                flag = true;
+                no_key_flg = true;
             }
         }
         else if (draw_type == 21)
         {
             if (app.item_dust_flg == 2 || app.genFlg == 3)
             {
-                flag = true;
+                no_key_flg = true;
             }
         }
         else if (draw_type == 22 && app.genFlg == 2)
         {
-            flag = true;
+            no_key_flg = true;
         }
         // An open dialog blocks touch keys whatever the draw_type.
         if (app.dialogFlg != 0)
         {
-            flag = true;
+            no_key_flg = true;
         }
         int base_x = sx;
         int base_y = sy;
@@ -109,7 +109,7 @@ public partial class gameSystem
             // request area instead of from sy.
             base_y -= sy + this.screen_ofy;
             page_max = 2;
-            flag = true;
+            no_key_flg = true;
         }
         int page_y = base_y;
         int page_idx = draw_idx_sta;
@@ -695,9 +695,9 @@ public partial class gameSystem
                         }
                     }
                     // Key ids run from sys_key_st + j, one for each on-screen cell slot, not for
-                    // each list index. Keys are also registered in the second pass, but flag is
-                    // always true while sliding, so none are added then.
-                    if (sys_key_st >= 0 && !flag)
+                    // each list index. Keys are also registered in the second pass, but no_key_flg
+                    // is always true while sliding, so none are added then.
+                    if (sys_key_st >= 0 && !no_key_flg)
                     {
                         this.sys_key_req(sys_key_st + j, key_x, key_y, wh, ht, 1, 2);
                     }
