@@ -557,23 +557,23 @@ public partial class gameSystem
                         if (((int)this.item_dat_tbl[item_no][0] & 3) != 0)
                         {
                             int have_num;
-                            int equip_num;
+                            int bag_num;
                             if (((int)this.item_dat_tbl[item_no][0] & 1) != 0)
                             {
                                 have_num = this.get_have_item_num(app, item_no, 0);
-                                equip_num = this.get_have_item_num(app, item_no, 1);
+                                bag_num = this.get_have_item_num(app, item_no, 1);
                             }
                             else
                             {
                                 have_num = this.get_have_item_num(app, item_no, 0);
-                                equip_num = this.get_have_item_num(app, item_no, 1);
+                                bag_num = this.get_have_item_num(app, item_no, 1);
                             }
                             if (app.shop_mode == 8)
                             {
                                 this.setFont(0, 20);
                                 this.set_font_kind(1);
                                 this.drawString_sub(app, "装備中", draw_x + 50, draw_y + 10 + 26, 8);
-                                this.draw_kazu_str_sub(app, have_num - equip_num, 1, draw_x + 50 + 76, draw_y + 10 + 26, 1, 8, 16);
+                                this.draw_kazu_str_sub(app, have_num - bag_num, 1, draw_x + 50 + 76, draw_y + 10 + 26, 1, 8, 16);
                                 this.drawString_sub(app, "総数", draw_x + 50 + 76 + 30, draw_y + 10 + 26, 8);
                                 this.draw_kazu_str_sub(app, have_num, 1, draw_x + 50 + 76 + 30 + 56, draw_y + 10 + 26, 1, 8, 16);
                                 this.setFont(0, 24);
@@ -583,13 +583,13 @@ public partial class gameSystem
                             {
                                 this.draw_kazu(app, have_num, 1, draw_x + 266, draw_y + 36);
                                 this.draw_ptn(app, 105, draw_x + 266 - 28 + 4, draw_y + 38);
-                                this.draw_kazu(app, equip_num, 1, draw_x + 266 - 42 + 2, draw_y + 36);
+                                this.draw_kazu(app, bag_num, 1, draw_x + 266 - 42 + 2, draw_y + 36);
                             }
                             else
                             {
                                 this.draw_kazu(app, have_num, 1, draw_x + 266, draw_y + 36);
                                 this.draw_ptn(app, 105, draw_x + 266 - 28 + 4, draw_y + 38);
-                                this.draw_kazu(app, equip_num, 1, draw_x + 266 - 42 + 2, draw_y + 36);
+                                this.draw_kazu(app, bag_num, 1, draw_x + 266 - 42 + 2, draw_y + 36);
                             }
                         }
                         else
