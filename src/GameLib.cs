@@ -10,7 +10,6 @@ public partial class gameSystem
         public int shop_sel_flg;
         public int selOpt;
         public int selSys;
-        public int now_max_cost;
         public int item_dust_flg;
         public int use_item_wait_cnt;
         public int selOdr;

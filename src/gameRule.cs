@@ -195,20 +195,6 @@ public partial class gameSystem
         return app.scr_hensu[1700 + wep] & 255;
     }
 
-    // The cost of the character's set combos: one for each set slot, slot skip left out (-1: none).
-    private int combo_cost_get(gameSystem.GameLib app, int chr, int skip)
-    {
-        int cost = 0;
-        for (int i = 0; i < 6; i++)
-        {
-            if (i != skip && app.scr_hensu[3074 + chr * 6 + i] != 0)
-            {
-                cost++;
-            }
-        }
-        return cost;
-    }
-
     // The experience for the next level of class job, by its zero-based level.
     private int job_next_exp_get(gameSystem.GameLib app, int chr, int mode, int job)
     {

@@ -61,11 +61,6 @@ public partial class gameSystem
                 no_key_flg = true;
             }
         }
-        else if (draw_type == 17)
-        {
-            // Computed but never read, so draw_type 17 adds no greying here.
-            int remain_cost = app.now_max_cost - this.combo_cost_get(app, (int)app.scr_hensu[269 + (int)app.show_chr], -1);
-        }
         else if (draw_type == 19 || draw_type == 20)
         {
             if (app.item_dust_flg == 2 || app.use_item_wait_cnt > 0 || ((app.mnuFlg & 268435456) != 0 && app.selOdr != 0))
@@ -717,8 +712,7 @@ public partial class gameSystem
 
     private int skl_star_num_get(gameSystem.GameLib app, int skl_no, int pow_mode, int chr_idx)
     {
-        int result = 0;
-        return result;
+        return 0;
     }
 
     /// <summary>
@@ -738,7 +732,6 @@ public partial class gameSystem
             920,
             928
         };
-        int narabi_idx = this.btl_narabi_idx_get(app, chr);
         int skill_zoku = this.skill_zoku_get(skill_no);
         int sub1_lv = 0;
         int sub2_lv = 0;
