@@ -16,7 +16,7 @@ public partial class gameSystem
     // The int kept in two shorts: tbl[idx] holds its high 16 bits and tbl[idx + 1] its low 16 bits.
     private int sint_get(gameSystem.GameLib app, short[] tbl, int idx)
     {
-        return (int)tbl[idx] << 16 | (int)(ushort)tbl[idx + 1];
+        return tbl[idx] << 16 | (ushort)tbl[idx + 1];
     }
 
     // -1, 0 or 1 as the int kept at tbl[idx] is below, equal to or above num.
@@ -29,12 +29,12 @@ public partial class gameSystem
     // adds the party's equipment slots that hold the item.
     private int get_have_item_num(gameSystem.GameLib app, int item_no, int mode)
     {
-        int num = (item_no < 295) ? (int)app.scr_flg[660 + item_no] : (int)app.scr_flg[600 + item_no - 295];
+        int num = (item_no < 295) ? app.scr_flg[660 + item_no] : app.scr_flg[600 + item_no - 295];
         if (mode == 0)
         {
             foreach (short soubi_idx in this.party_soubi_idx_tbl)
             {
-                if ((int)app.scr_hensu[(int)soubi_idx] == item_no)
+                if (app.scr_hensu[soubi_idx] == item_no)
                 {
                     num++;
                 }
@@ -53,7 +53,7 @@ public partial class gameSystem
     private int living_chr_get(gameSystem.GameLib app, int side)
     {
         int num = 0;
-        for (int i = 0; i < (int)app.btl_ply_max; i++)
+        for (int i = 0; i < app.btl_ply_max; i++)
         {
             if (app.btl_chr_hp_write[i] > 0)
             {
@@ -67,7 +67,7 @@ public partial class gameSystem
     private int jyogai_chk(gameSystem.GameLib app, int side)
     {
         int num = 0;
-        for (int i = 0; i < (int)app.btl_ply_max; i++)
+        for (int i = 0; i < app.btl_ply_max; i++)
         {
             if (app.scr_hensu[269 + i] < 0)
             {
@@ -91,7 +91,7 @@ public partial class gameSystem
         int num = 0;
         for (int i = pos; i < app.btl_act_que_tbl.Length && app.btl_act_que_tbl[i] != 255; i++)
         {
-            if ((int)app.btl_act_que_tbl[i] < (int)app.btl_ply_max && app.btl_chr_hp_write[(int)app.btl_act_que_tbl[i]] > 0)
+            if (app.btl_act_que_tbl[i] < app.btl_ply_max && app.btl_chr_hp_write[app.btl_act_que_tbl[i]] > 0)
             {
                 num++;
             }
@@ -102,9 +102,9 @@ public partial class gameSystem
     // The party battle slot that holds the character, else -1.
     private int btl_narabi_idx_get(gameSystem.GameLib app, int chr)
     {
-        for (int i = 0; i < (int)app.btl_ply_max; i++)
+        for (int i = 0; i < app.btl_ply_max; i++)
         {
-            if ((int)app.scr_hensu[269 + i] == chr)
+            if (app.scr_hensu[269 + i] == chr)
             {
                 return i;
             }
@@ -162,7 +162,7 @@ public partial class gameSystem
     // 0 where the held count plus (num + 1) sets of the paid shop's entry idx would pass 99; else 1.
     private int kakin_buy_item_chk(gameSystem.GameLib app, int item_no, int num, int idx)
     {
-        return (this.get_have_item_num(app, item_no, 0) + (num + 1) * (int)gameSystem.kakin_item_para[idx, 3] > 99) ? 0 : 1;
+        return (this.get_have_item_num(app, item_no, 0) + (num + 1) * gameSystem.kakin_item_para[idx, 3] > 99) ? 0 : 1;
     }
 
     // 1 where the item's equip mask lacks the character's bit; else 0.
@@ -198,6 +198,6 @@ public partial class gameSystem
     // The experience for the next level of class job, by its zero-based level.
     private int job_next_exp_get(gameSystem.GameLib app, int chr, int mode, int job)
     {
-        return this.job_next_exp_tbl[(int)app.scr_hensu[4001 + chr * 130 + 72 + job]];
+        return this.job_next_exp_tbl[app.scr_hensu[4001 + chr * 130 + 72 + job]];
     }
 }

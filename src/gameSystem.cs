@@ -171,7 +171,7 @@ public partial class gameSystem
                     }
                     if (draw_type == 0)
                     {
-                        if ((((int)this.item_dat_tbl[item_no][0] & 16) == 0 && app.selGrp == 0 && !app.battle_flg) || ((int)this.item_dat_tbl[item_no][2] == 43 && ((int)app.scr_hensu[299] > 0 || app.scr_hensu[256] != 0)))
+                        if (((this.item_dat_tbl[item_no][0] & 16) == 0 && app.selGrp == 0 && !app.battle_flg) || (this.item_dat_tbl[item_no][2] == 43 && (app.scr_hensu[299] > 0 || app.scr_hensu[256] != 0)))
                         {
                             // Greyed cells switch to window type 16 but keep the selection bit, so
                             // a greyed cursor cell still shows as selected.
@@ -179,9 +179,9 @@ public partial class gameSystem
                             alpha = 60;
                         }
                         // Battle-only checks. Items whose type value is 39 skip them.
-                        if (app.battle_flg && (int)this.item_dat_tbl[item_no][2] != 39)
+                        if (app.battle_flg && this.item_dat_tbl[item_no][2] != 39)
                         {
-                            if (((int)this.item_dat_tbl[item_no][2] == 27 || (int)this.item_dat_tbl[item_no][2] == 28) && this.living_chr_get(app, 0) + this.jyogai_chk(app, 0) == (int)app.btl_ply_max)
+                            if ((this.item_dat_tbl[item_no][2] == 27 || this.item_dat_tbl[item_no][2] == 28) && this.living_chr_get(app, 0) + this.jyogai_chk(app, 0) == app.btl_ply_max)
                             {
                                 win_type = (16 | (win_type & 16384));
                                 alpha = 60;
@@ -223,37 +223,37 @@ public partial class gameSystem
                         }
                         if (app.battle_flg)
                         {
-                            if ((int)this.skill_data_tbl[item_no][9] == 22 && this.living_chr_get(app, 0) + this.jyogai_chk(app, 0) == (int)app.btl_ply_max)
+                            if (this.skill_data_tbl[item_no][9] == 22 && this.living_chr_get(app, 0) + this.jyogai_chk(app, 0) == app.btl_ply_max)
                             {
                                 alpha = 60;
                                 win_type = (16 | (win_type & 16384));
                             }
-                            else if ((int)this.skill_data_tbl[item_no][9] == 58 && (this.chr_forward_get(app, 1) == 0 || this.living_chr_get(app, 0) == 1))
+                            else if (this.skill_data_tbl[item_no][9] == 58 && (this.chr_forward_get(app, 1) == 0 || this.living_chr_get(app, 0) == 1))
                             {
                                 alpha = 60;
                                 win_type = (16 | (win_type & 16384));
                             }
-                            else if ((int)this.skill_data_tbl[item_no][9] == 57 && this.living_chr_get(app, 0) == 1)
+                            else if (this.skill_data_tbl[item_no][9] == 57 && this.living_chr_get(app, 0) == 1)
                             {
                                 alpha = 60;
                                 win_type = (16 | (win_type & 16384));
                             }
-                            else if ((int)this.skill_data_tbl[item_no][9] == 262 && (int)app.scr_flg[660 + (int)this.skill_data_tbl[item_no][12]] == 0)
+                            else if (this.skill_data_tbl[item_no][9] == 262 && app.scr_flg[660 + this.skill_data_tbl[item_no][12]] == 0)
                             {
                                 alpha = 60;
                                 win_type = (16 | (win_type & 16384));
                             }
-                            else if ((int)this.skill_data_tbl[item_no][9] == 255 && (int)app.scr_flg[660 + (int)this.skill_data_tbl[item_no][14]] == 0)
+                            else if (this.skill_data_tbl[item_no][9] == 255 && app.scr_flg[660 + this.skill_data_tbl[item_no][14]] == 0)
                             {
                                 alpha = 60;
                                 win_type = (16 | (win_type & 16384));
                             }
-                            else if ((int)this.skill_data_tbl[item_no][4] == 3 && !this.yuusya_living_chk(app))
+                            else if (this.skill_data_tbl[item_no][4] == 3 && !this.yuusya_living_chk(app))
                             {
                                 alpha = 60;
                                 win_type = (16 | (win_type & 16384));
                             }
-                            else if ((int)this.skill_data_tbl[item_no][10] == 154 && (app.btl_chr_stat[(int)app.btl_act_que_tbl[0]] & 8192) != 0)
+                            else if (this.skill_data_tbl[item_no][10] == 154 && (app.btl_chr_stat[app.btl_act_que_tbl[0]] & 8192) != 0)
                             {
                                 alpha = 60;
                                 win_type = (16 | (win_type & 16384));
@@ -266,7 +266,7 @@ public partial class gameSystem
                         // shop_mode: mode 0 checks scr_hensu from 308, mode 4 checks
                         // scr_hensu[255] and mode 8 checks kakin_hensu. Modes 0 and 4 also cap the
                         // held count plus the queued amount at 99.
-                        if ((int)app.shop_price_list[idx] < 0 || (app.shop_mode == 0 && (this.sint_cmp(app, app.scr_hensu, 308, (int)app.shop_price_list[idx]) < 0 || this.get_have_item_num(app, item_no, 0) + (int)app.shop_buy_num_list[idx] >= 99)) || (app.shop_mode == 4 && (app.scr_hensu[255] - (int)app.shop_price_list[idx] < 0 || this.get_have_item_num(app, item_no, 0) + (int)app.shop_buy_num_list[idx] >= 99)) || (app.shop_mode == 8 && (this.sint_get(app, app.kakin_hensu, 0) - (int)app.shop_price_list[idx] < 0 || this.kakin_buy_item_chk(app, item_no, (int)app.shop_buy_num_list[idx], idx) == 0)))
+                        if (app.shop_price_list[idx] < 0 || (app.shop_mode == 0 && (this.sint_cmp(app, app.scr_hensu, 308, app.shop_price_list[idx]) < 0 || this.get_have_item_num(app, item_no, 0) + app.shop_buy_num_list[idx] >= 99)) || (app.shop_mode == 4 && (app.scr_hensu[255] - app.shop_price_list[idx] < 0 || this.get_have_item_num(app, item_no, 0) + app.shop_buy_num_list[idx] >= 99)) || (app.shop_mode == 8 && (this.sint_get(app, app.kakin_hensu, 0) - app.shop_price_list[idx] < 0 || this.kakin_buy_item_chk(app, item_no, app.shop_buy_num_list[idx], idx) == 0)))
                         {
                             alpha = 60;
                             win_type = (16 | (win_type & 16384));
@@ -277,7 +277,7 @@ public partial class gameSystem
                         // 9999 stands for the "remove equipment" entry and is never greyed. An
                         // item already in the selected slot is not greyed either, even if
                         // chr_soubi_chk flags it.
-                        if (item_no != 9999 && app.selEqu >= 2 && (int)this.item_dat_tbl[item_no][2] == 0 && this.chr_soubi_chk(app, (int)app.show_chr, item_no) != 0 && (int)app.scr_hensu[(int)this.party_soubi_idx_tbl[app.selEqu]] != item_no)
+                        if (item_no != 9999 && app.selEqu >= 2 && this.item_dat_tbl[item_no][2] == 0 && this.chr_soubi_chk(app, app.show_chr, item_no) != 0 && app.scr_hensu[this.party_soubi_idx_tbl[app.selEqu]] != item_no)
                         {
                             alpha = 60;
                             win_type = (16 | (win_type & 16384));
@@ -295,31 +295,31 @@ public partial class gameSystem
                         // Entries in type 11 pack the skill number plus one in the low 12 bits, so
                         // 0 means an empty slot. Here only the alpha changes; the window type
                         // stays as it was.
-                        if ((int)this.skill_data_tbl[((int)item_no & 4095) - 1][9] == 22 && this.living_chr_get(app, 0) + this.jyogai_chk(app, 0) == (int)app.btl_ply_max)
+                        if (this.skill_data_tbl[(item_no & 4095) - 1][9] == 22 && this.living_chr_get(app, 0) + this.jyogai_chk(app, 0) == app.btl_ply_max)
                         {
                             alpha = 60;
                         }
-                        else if ((int)this.skill_data_tbl[((int)item_no & 4095) - 1][9] == 58 && (this.chr_forward_get(app, 1) == 0 || this.living_chr_get(app, 0) == 1))
+                        else if (this.skill_data_tbl[(item_no & 4095) - 1][9] == 58 && (this.chr_forward_get(app, 1) == 0 || this.living_chr_get(app, 0) == 1))
                         {
                             alpha = 60;
                         }
-                        else if ((int)this.skill_data_tbl[((int)item_no & 4095) - 1][9] == 57 && this.living_chr_get(app, 0) == 1)
+                        else if (this.skill_data_tbl[(item_no & 4095) - 1][9] == 57 && this.living_chr_get(app, 0) == 1)
                         {
                             alpha = 60;
                         }
-                        else if ((int)this.skill_data_tbl[((int)item_no & 4095) - 1][9] == 262 && (int)app.scr_flg[660 + (int)this.skill_data_tbl[((int)item_no & 4095) - 1][12]] == 0)
+                        else if (this.skill_data_tbl[(item_no & 4095) - 1][9] == 262 && app.scr_flg[660 + this.skill_data_tbl[(item_no & 4095) - 1][12]] == 0)
                         {
                             alpha = 60;
                         }
-                        else if ((int)this.skill_data_tbl[((int)item_no & 4095) - 1][9] == 255 && (int)app.scr_flg[660 + (int)this.skill_data_tbl[((int)item_no & 4095) - 1][14]] == 0)
+                        else if (this.skill_data_tbl[(item_no & 4095) - 1][9] == 255 && app.scr_flg[660 + this.skill_data_tbl[(item_no & 4095) - 1][14]] == 0)
                         {
                             alpha = 60;
                         }
-                        else if ((int)this.skill_data_tbl[((int)item_no & 4095) - 1][4] == 3 && !this.yuusya_living_chk(app))
+                        else if (this.skill_data_tbl[(item_no & 4095) - 1][4] == 3 && !this.yuusya_living_chk(app))
                         {
                             alpha = 60;
                         }
-                        else if ((int)this.skill_data_tbl[((int)item_no & 4095) - 1][10] == 154 && (app.btl_chr_stat[(int)app.btl_act_que_tbl[0]] & 8192) != 0)
+                        else if (this.skill_data_tbl[(item_no & 4095) - 1][10] == 154 && (app.btl_chr_stat[app.btl_act_que_tbl[0]] & 8192) != 0)
                         {
                             alpha = 60;
                         }
@@ -338,7 +338,7 @@ public partial class gameSystem
                         // item_no bits 12 to 15 hold a character index. Skills are greyed when
                         // that character cannot use the skill's element, and only while the first
                         // combo part is a skill below 38.
-                        if ((int)(short)((app.skill_gousei[0] & 4095) - 1) < 38 && this.chr_zoku_chk(app, (int)(item_no >> 12 & 15), ((int)item_no & 4095) - 1) == 0)
+                        if ((app.skill_gousei[0] & 4095) - 1 < 38 && this.chr_zoku_chk(app, item_no >> 12 & 15, (item_no & 4095) - 1) == 0)
                         {
                             alpha = 60;
                         }
@@ -372,14 +372,14 @@ public partial class gameSystem
                             this.drawString_sub(app, "ＡＴＫ", draw_x + 189 - 16, draw_y + 72, 8);
                             // This indexes wep_str_tbl from 115, so it assumes that list entries
                             // in type 9 are 115 or higher.
-                            this.draw_kazu_str_sub(app, (int)this.wep_str_tbl[item_no - 115], 1, draw_x + 366 - 80, draw_y + 72, 1, 8, 16);
+                            this.draw_kazu_str_sub(app, this.wep_str_tbl[item_no - 115], 1, draw_x + 366 - 80, draw_y + 72, 1, 8, 16);
                             int have_wep_atk = this.get_have_wep_atk(app, (int)app.shop_item_list[idx], 2);
                             if (have_wep_atk > 0)
                             {
                                 this.drawString_sub(app, "＋", draw_x + 366 + 6 - 64, draw_y + 72, 8);
                                 this.draw_kazu_str_sub(app, have_wep_atk, 1, draw_x + 366, draw_y + 72, 1, 8, 16);
                             }
-                            if ((int)app.shop_price_list[idx] != 0)
+                            if (app.shop_price_list[idx] != 0)
                             {
                                 this.__setColor(app, 16713472);
                                 this._fillRect(draw_x + 390 + 6, draw_y + 37 + 6, 16, 16);
@@ -425,22 +425,22 @@ public partial class gameSystem
                             this.draw_ptn_sub2(app, (int)this.get_skill_icon(item_no), draw_x + 8, draw_y + 12, 100, 100, 0, 100, alpha, 0, 0, 0, 0, 0, 0);
                             this.setFont(0, 20);
                             this.set_font_kind(1);
-                            if ((int)this.skill_data_tbl[item_no][1] != 0)
+                            if (this.skill_data_tbl[item_no][1] != 0)
                             {
                                 this.draw_ptn(app, 69, draw_x + 246, draw_y + 10);
                                 if (alpha != 100)
                                 {
-                                    this.draw_kazu_img_sub(app, (int)this.ace_shouhi_sp_get(app, (int)app.show_chr, (int)this.skill_data_tbl[item_no][1], item_no), 1, draw_x + 272, draw_y + 34, 100, 100, 3, 1, 12);
+                                    this.draw_kazu_img_sub(app, this.ace_shouhi_sp_get(app, app.show_chr, this.skill_data_tbl[item_no][1], item_no), 1, draw_x + 272, draw_y + 34, 100, 100, 3, 1, 12);
                                 }
                                 else
                                 {
-                                    this.draw_kazu_img_sub(app, (int)this.ace_shouhi_sp_get(app, (int)app.show_chr, (int)this.skill_data_tbl[item_no][1], item_no), 1, draw_x + 272, draw_y + 34, 100, 100, 0, 1, 12);
+                                    this.draw_kazu_img_sub(app, this.ace_shouhi_sp_get(app, app.show_chr, this.skill_data_tbl[item_no][1], item_no), 1, draw_x + 272, draw_y + 34, 100, 100, 0, 1, 12);
                                 }
                             }
-                            else if ((int)this.skill_data_tbl[item_no][0] != 0)
+                            else if (this.skill_data_tbl[item_no][0] != 0)
                             {
                                 this.draw_ptn(app, 68, draw_x + 246, draw_y + 10);
-                                int hp_cost = this.ace_shouhi_hp_get(app, (int)app.show_chr, (int)this.skill_data_tbl[item_no][0], item_no);
+                                int hp_cost = this.ace_shouhi_hp_get(app, app.show_chr, this.skill_data_tbl[item_no][0], item_no);
                                 // Costs of four or more digits are shifted 10 pixels right so they
                                 // stay inside the cell.
                                 if (this.kazu_keta_get(app, hp_cost) >= 4)
@@ -463,29 +463,29 @@ public partial class gameSystem
                                     this.draw_kazu_img_sub(app, hp_cost, 1, draw_x + 272, draw_y + 34, 100, 100, 0, 1, 12);
                                 }
                             }
-                            else if ((int)this.skill_data_tbl[item_no][10] == 154)
+                            else if (this.skill_data_tbl[item_no][10] == 154)
                             {
                                 this.draw_ptn(app, 59, draw_x + 246, draw_y + 14);
                             }
-                            else if ((int)this.skill_data_tbl[item_no][9] == 255)
+                            else if (this.skill_data_tbl[item_no][9] == 255)
                             {
                                 this.drawString_sub(app, "残", draw_x + 224 + 10 + 10, draw_y + 24, 8);
-                                this.draw_kazu_img_sub(app, (int)app.scr_flg[660 + (int)this.skill_data_tbl[item_no][14]], 1, draw_x + 272 + 10, draw_y + 34 - 10 + 4, 100, 100, 0, 1, 12);
+                                this.draw_kazu_img_sub(app, app.scr_flg[660 + this.skill_data_tbl[item_no][14]], 1, draw_x + 272 + 10, draw_y + 34 - 10 + 4, 100, 100, 0, 1, 12);
                             }
-                            else if ((int)this.skill_data_tbl[item_no][9] == 262)
+                            else if (this.skill_data_tbl[item_no][9] == 262)
                             {
                                 this.drawString_sub(app, "残", draw_x + 224 + 10 + 10, draw_y + 24, 8);
-                                this.draw_kazu_img_sub(app, (int)app.scr_flg[660 + (int)this.skill_data_tbl[item_no][12]], 1, draw_x + 272 + 10, draw_y + 34 - 10 + 4, 100, 100, 0, 1, 12);
+                                this.draw_kazu_img_sub(app, app.scr_flg[660 + this.skill_data_tbl[item_no][12]], 1, draw_x + 272 + 10, draw_y + 34 - 10 + 4, 100, 100, 0, 1, 12);
                             }
                             this.setFont(0, 24);
                             this.set_font_kind(0);
                             if (option == 1)
                             {
-                                this.drawString_sub(app, draw_str_tbl[(int)this.sp_skill_name_chk(app, (int)app.scr_hensu[7931 + app.btl_active_party * 4 + chr_idx], item_no)], draw_x + 56 - 4, draw_y + 20, 8);
+                                this.drawString_sub(app, draw_str_tbl[this.sp_skill_name_chk(app, app.scr_hensu[7931 + app.btl_active_party * 4 + chr_idx], item_no)], draw_x + 56 - 4, draw_y + 20, 8);
                             }
                             else
                             {
-                                this.drawString_sub(app, draw_str_tbl[(int)this.sp_skill_name_chk(app, (int)app.shop_item_list[(int)app.show_chr], item_no)], draw_x + 56 - 4, draw_y + 20, 8);
+                                this.drawString_sub(app, draw_str_tbl[this.sp_skill_name_chk(app, app.shop_item_list[app.show_chr], item_no)], draw_x + 56 - 4, draw_y + 20, 8);
                             }
                         }
                     }
@@ -496,13 +496,13 @@ public partial class gameSystem
                             // Combo slot layout: the low 12 bits hold the skill number plus one.
                             // scr_hensu[3074 + chr_idx*6 + idx] packs the names of the two part
                             // skills into its high and low bytes.
-                            int skill_no = (int)((short)(item_no & 4095) - 1);
+                            int skill_no = (item_no & 4095) - 1;
                             this.draw_ptn_sub2(app, (int)this.get_skill_icon(skill_no), draw_x + 13 - 4, draw_y + 17, 60, 60, 0, 100, alpha, 0, 0, 0, 0, 0, 0);
                             this.drawString_sub(app, "ＭＰ", draw_x + 291 - 16 + 12, draw_y + 25, 8, 20);
-                            this.draw_kazu_str_sub(app, (int)this.ace_shouhi_sp_get(app, (int)app.show_chr, (int)this.skill_data_tbl[skill_no][1], skill_no), 1, draw_x + 360 - 16 + 20, draw_y + 25, 1, 8, 16);
+                            this.draw_kazu_str_sub(app, this.ace_shouhi_sp_get(app, app.show_chr, this.skill_data_tbl[skill_no][1], skill_no), 1, draw_x + 360 - 16 + 20, draw_y + 25, 1, 8, 16);
                             this.drawString_sub(app, draw_str_tbl[skill_no], draw_x + 60, draw_y + 25, 8);
                             this.setFont(0, 18);
-                            string str = string.Format("{0}＋{1}", gameSystem.skill_name_tbl[(int)(app.scr_hensu[3074 + chr_idx * 6 + idx] >> 8 & 255)], gameSystem.skill_name_tbl[(int)(app.scr_hensu[3074 + chr_idx * 6 + idx] & 255)]);
+                            string str = string.Format("{0}＋{1}", gameSystem.skill_name_tbl[app.scr_hensu[3074 + chr_idx * 6 + idx] >> 8 & 255], gameSystem.skill_name_tbl[app.scr_hensu[3074 + chr_idx * 6 + idx] & 255]);
                             this.drawString_sub(app, str, draw_x + 200, draw_y + 65, 9);
                             this.setFont(0, 20);
                         }
@@ -513,7 +513,7 @@ public partial class gameSystem
                     }
                     else if (draw_type == 12 || draw_type == 13)
                     {
-                        int skill_no = (int)((short)(item_no & 4095) - 1);
+                        int skill_no = (item_no & 4095) - 1;
                         this.draw_ptn_sub2(app, (int)this.get_skill_icon(skill_no), draw_x + 13 - 4, draw_y + 17, 60, 60, 0, 100, alpha, 0, 0, 0, 0, 0, 0);
                         if (draw_type == 13)
                         {
@@ -549,11 +549,11 @@ public partial class gameSystem
                         }
                         this.setFont(0, 24);
                         this.set_font_kind(0);
-                        if (((int)this.item_dat_tbl[item_no][0] & 3) != 0)
+                        if ((this.item_dat_tbl[item_no][0] & 3) != 0)
                         {
                             int have_num;
                             int bag_num;
-                            if (((int)this.item_dat_tbl[item_no][0] & 1) != 0)
+                            if ((this.item_dat_tbl[item_no][0] & 1) != 0)
                             {
                                 have_num = this.get_have_item_num(app, item_no, 0);
                                 bag_num = this.get_have_item_num(app, item_no, 1);
@@ -574,7 +574,7 @@ public partial class gameSystem
                                 this.setFont(0, 24);
                                 this.set_font_kind(0);
                             }
-                            else if (((int)this.item_dat_tbl[item_no][0] & 1) != 0)
+                            else if ((this.item_dat_tbl[item_no][0] & 1) != 0)
                             {
                                 this.draw_kazu(app, have_num, 1, draw_x + 266, draw_y + 36);
                                 this.draw_ptn(app, 105, draw_x + 266 - 28 + 4, draw_y + 38);
@@ -591,7 +591,7 @@ public partial class gameSystem
                         {
                             this.setFont(0, 20);
                             this.set_font_kind(1);
-                            if (app.shop_mode == 8 && ((int)this.item_dat_tbl[item_no][0] & 260) != 0)
+                            if (app.shop_mode == 8 && (this.item_dat_tbl[item_no][0] & 260) != 0)
                             {
                                 this.drawString_sub(app, "装備中", draw_x + 50, draw_y + 8 + 26, 8);
                                 this.draw_kazu_str_sub(app, this.get_have_item_num(app, item_no, 0) - this.get_have_item_num(app, item_no, 1), 1, draw_x + 50 + 76, draw_y + 8 + 26, 1, 8, 16);
@@ -601,7 +601,7 @@ public partial class gameSystem
                             else
                             {
                                 this.draw_kazu(app, this.get_have_item_num(app, item_no, 0), 1, draw_x + 266, draw_y + 36);
-                                if (((int)this.item_dat_tbl[item_no][0] & 260) != 0)
+                                if ((this.item_dat_tbl[item_no][0] & 260) != 0)
                                 {
                                     this.draw_ptn(app, 105, draw_x + 266 - 28 + 3, draw_y + 36);
                                     this.draw_kazu(app, this.get_have_item_num(app, item_no, 1), 1, draw_x + 266 - 42 - 8, draw_y + 36);
@@ -616,9 +616,9 @@ public partial class gameSystem
                         }
                         // Negative prices show a dash instead of a number, matching the greying
                         // rule above.
-                        if ((int)app.shop_price_list[idx] >= 0)
+                        if (app.shop_price_list[idx] >= 0)
                         {
-                            this.draw_kazu_img(app, (int)app.shop_price_list[idx], 1, draw_x + 266 - 12, draw_y + 14, 0, 1);
+                            this.draw_kazu_img(app, app.shop_price_list[idx], 1, draw_x + 266 - 12, draw_y + 14, 0, 1);
                         }
                         else
                         {
@@ -741,7 +741,7 @@ public partial class gameSystem
         {
             // The stored level is zero-based, so one is added. The result is then capped by the
             // cap value at 848 + chr.
-            sub1_lv = (int)(app.scr_hensu[zoku_lv_idx_tbl[(int)app.scr_hensu[873 + chr * 3]] + chr] + 1);
+            sub1_lv = app.scr_hensu[zoku_lv_idx_tbl[app.scr_hensu[873 + chr * 3]] + chr] + 1;
             if (sub1_lv > (int)app.scr_hensu[848 + chr])
             {
                 sub1_lv = (int)app.scr_hensu[848 + chr];
@@ -750,13 +750,13 @@ public partial class gameSystem
         if (app.scr_hensu[874 + chr * 3] != -1)
         {
             // Same as above for the second sub class, capped by the value at 856 + chr.
-            sub2_lv = (int)(app.scr_hensu[zoku_lv_idx_tbl[(int)app.scr_hensu[874 + chr * 3]] + chr] + 1);
+            sub2_lv = app.scr_hensu[zoku_lv_idx_tbl[app.scr_hensu[874 + chr * 3]] + chr] + 1;
             if (sub2_lv > (int)app.scr_hensu[856 + chr])
             {
                 sub2_lv = (int)app.scr_hensu[856 + chr];
             }
         }
-        if (app.scr_hensu[872 + chr * 3] != skill_zoku && ((app.scr_hensu[873 + chr * 3] != skill_zoku || sub1_lv < (int)this.skill_data_tbl[skill_no][7]) && (app.scr_hensu[874 + chr * 3] != skill_zoku || sub2_lv < (int)this.skill_data_tbl[skill_no][7])))
+        if (app.scr_hensu[872 + chr * 3] != skill_zoku && ((app.scr_hensu[873 + chr * 3] != skill_zoku || sub1_lv < this.skill_data_tbl[skill_no][7]) && (app.scr_hensu[874 + chr * 3] != skill_zoku || sub2_lv < this.skill_data_tbl[skill_no][7])))
         {
             return 0;
         }
